@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder behaviour.
+/// </summary>
+public class room : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
