@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// 一時停止の目印。zakoが取得するだけで、中身はない。
+/// </summary>
+public class Pausable : MonoBehaviour {
+}

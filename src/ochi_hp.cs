@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// お千代のHPバー。hp_keisanで最初のHPを覚え、score_total.ochi_hpとの割合をスライダーに出す。
+/// </summary>
+public class ochi_hp : MonoBehaviour {
+	private score_total score_t;
+	private UISlider sliderCtrl;
+	private float hp_max;
+
+	void Update () {
+		if (hp_max > 0) {
+			sliderCtrl.value = score_t.ochi_hp / hp_max;
+		}
+	}
+
+	public void hp_keisan() {
+		score_t = GameObject.Find("score").GetComponent<score_total>();
+		sliderCtrl = transform.GetComponent<UISlider>();
+		hp_max = score_t.ochi_hp;
+		sliderCtrl.value = 1;
+	}
+}
