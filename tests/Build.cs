@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -42,4 +43,51 @@ public abstract class GameTest
 	}
 
 	protected static void Click(Component target) { target.SendMessage("OnClick"); }
+
+	// A prefab: kept under an inactive root, so its scripts do not run until it is instantiated.
+	static GameObject assets;
+	protected static GameObject Prefab(string name)
+	{
+		if (assets == null)
+		{
+			assets = new GameObject("assets");
+			assets.SetActive(false);
+		}
+		var go = new GameObject(name);
+		go.transform.SetParent(assets.transform, false);
+		return go;
+	}
+
+	// A character model: "Hips" holding the hair bones hair0..hair9, all hidden.
+	protected static GameObject Model(GameObject model)
+	{
+		var hips = new GameObject("Hips");
+		hips.transform.SetParent(model.transform, false);
+		for (int i = 0; i < 10; i++)
+		{
+			var hair = new GameObject("hair" + i);
+			hair.transform.SetParent(hips.transform, false);
+			hair.SetActive(false);
+		}
+		model.AddComponent<Animator>();
+		return model;
+	}
+
+	protected static ui_col HoldButton()
+	{
+		var go = new GameObject("syouhi_b2");
+		go.AddComponent<AudioSource>();
+		return go.AddComponent<ui_col>();
+	}
+
+	// ui_col times the hold by the clock, so the hold lasts real time.
+	protected static void Hold(ui_col button, int milliseconds)
+	{
+		button.SendMessage("OnPress", true);
+		Host.Frame();
+		Thread.Sleep(milliseconds);
+		Host.Frame();
+		button.SendMessage("OnPress", false);
+		Host.Frame();
+	}
 }

@@ -1,5 +1,5 @@
 // Replacement for the NGUI widgets the scripts use: a label's text, a sprite's colour and a slider's
-// value (sliderValue is NGUI's older name for the same value). Nothing is drawn.
+// value, kept between 0 and 1 (sliderValue is NGUI's older name for it). Nothing is drawn.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -15,6 +15,7 @@ public class UISprite : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
-	public float sliderValue { get { return value; } set { this.value = Mathf.Clamp01(value); } }
+	float current;
+	public float value { get { return current; } set { current = Mathf.Clamp01(value); } }
+	public float sliderValue { get { return current; } set { this.value = value; } }
 }
