@@ -558,7 +558,7 @@ public class ochi_hoshi : MonoBehaviour {
 				PlayerPrefs.SetInt("st_3_2",score_t.st_3_2);
 			}
 			h_kijyun(stt4,stt4_1,stt4_2,stt4_3,110,80,50);
-			datou(score_t.hou3,score_t.hou3_2,score_t.hou3_3,70,100,score_t.tou_k,score_t.st_3_1,"st_3_1");
+			datou(score_t.hou3,score_t.hou3_2,score_t.hou3_3,80,110,score_t.tou_k,score_t.st_3_1,"st_3_1");
 		}
 		else if (score_t.st_lv == 32)
 		{

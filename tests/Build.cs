@@ -44,6 +44,20 @@ public abstract class GameTest
 
 	protected static void Click(Component target) { target.SendMessage("OnClick"); }
 
+	// Sets every empty GameObject field to a new hidden object with a label, as the scene's inspector would.
+	protected static T Fill<T>(T script) where T : Component
+	{
+		foreach (var field in typeof(T).GetFields())
+			if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
+			{
+				var go = new GameObject(field.Name);
+				go.AddComponent<UILabel>();
+				go.SetActive(false);
+				field.SetValue(script, go);
+			}
+		return script;
+	}
+
 	// A prefab: kept under an inactive root, so its scripts do not run until it is instantiated.
 	static GameObject assets;
 	protected static GameObject Prefab(string name)
