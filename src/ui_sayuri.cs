@@ -91,7 +91,6 @@ public class ui_sayuri : MonoBehaviour
 		{
 			//コスチューム表示のばあい
 				if (zukan_m.page_f == false) {
-					zukan_m.page_f = true;
 				
 		
 
@@ -113,6 +112,7 @@ public class ui_sayuri : MonoBehaviour
 		//目呼び出し用
 		private void keisan (int lv)
 	{		
+		zukan_m.page_f = true;
 		ochi_zukan_hyouji.hair_henkou = true;		
 		ochi_zukan_mot.mot_pose = lv;
 		ochi_zukan_hyouji.hair_no = lv;		
