@@ -67,8 +67,8 @@ public class item4 : MonoBehaviour {
 			// Speed falls by ran per physics step; for example 1 / 0.003 gives about 333 steps.
 			anim.speed = anim.speed - ran;
 			DragRigidbody.score_item4h();
-			// Exact float equality: stopping depends on the subtraction landing exactly on 0.
-			if(anim.speed == 0){
+			// Stops once the speed reaches zero or below; the float steps never land exactly on 0.
+			if(anim.speed <= 0){
 				takara_master.charas[3] = 2;
 				stop_f = false;
 				//スコア座標修正
@@ -100,8 +100,8 @@ public class item4 : MonoBehaviour {
 	}
   public void kaiten_i4(){
 		ochi_s();
-		// Random.Range with ints excludes the max, so ran_sentaku is 1..7.
-		ran_sentaku = Random.Range (1, 8);
+		// Random.Range with ints excludes the max, so Range(1, 9) gives ran_sentaku 1..8.
+		ran_sentaku = Random.Range (1, 9);
 		if(ran_sentaku == 1){
 			score_hit = tokuten[0];
 			ran = ran1;
