@@ -1,0 +1,251 @@
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : BattleTest
+{
+	ochi_follow player;
+	CapsuleCollider body;
+
+	// The battle with the player free to move at the origin, facing +z.
+	void Field(int stage = 11, int type = 0)
+	{
+		player = Battle(stage, type);
+		body = player.gameObject.AddComponent<CapsuleCollider>();
+		new GameObject("Main Camera").AddComponent<camera_fade>();
+		Begin();
+		player.transform.position = Vector3.zero;
+	}
+
+	// An enemy prefab: its model, hit collider "zdmhit", HP bar, pieces and icons.
+	static GameObject EnemyPrefab(string name)
+	{
+		GameObject enemy = Prefab(name);
+		enemy.AddComponent<Animator>();
+		enemy.AddComponent<Rigidbody>().isKinematic = true;
+		enemy.AddComponent<NavMeshAgent>();
+		enemy.AddComponent<BoxCollider>();
+		zako zako = Fill(enemy.AddComponent<zako>());
+		zako.kaihi_hind = 0;
+		zako.shikai_f = true;
+		zako.bikuri = Prefab("bikuri");
+		zako.teishiA = zako.teishiB = 2;
+		zako.ushiro = zako.tuuro = zako.kaen_pos = enemy.transform;
+		zako.hp_obj.AddComponent<hp_bar>().bar = new GameObject("bar");
+		zako.eff_pos = enemy;
+		foreach (string piece in new[] { "kirimomi", "kirimomi_tate", "b_die" })
+		{
+			GameObject p = Prefab("k_yari");
+			p.AddComponent<Rigidbody>();
+			Fill(p.AddComponent<kirimomi_s>());
+			typeof(zako).GetField(piece).SetValue(zako, p);
+		}
+		zdmhit hitBox = Add<zdmhit>("zdmhit", enemy);
+		hitBox.zmodel = enemy;
+		return enemy;
+	}
+
+	// A squad: its members under "zakochara", the spawn points "b_pos" around the field.
+	static syoutai Squad(string name, params GameObject[] members)
+	{
+		if (GameObject.Find("b_pos") == null)
+		{
+			var points = new GameObject("b_pos");
+			new GameObject("p1").transform.SetParent(points.transform, false);
+			points.transform.GetChild(0).position = new Vector3(0, 0, 12);
+		}
+		syoutai squad = Add<syoutai>(name);
+		var inside = new GameObject("zakochara");
+		inside.transform.SetParent(squad.transform, false);
+		foreach (GameObject member in members)
+		{
+			GameObject copy = (GameObject)Object.Instantiate(member);
+			copy.name = member.name;
+			copy.transform.SetParent(inside.transform, false);
+		}
+		return squad;
+	}
+
+	// A squad prefab (spawned by gates and squads) holding one enemy.
+	static GameObject SquadPrefab(string name, GameObject member)
+	{
+		GameObject squad = Prefab(name);
+		squad.AddComponent<syoutai>();
+		var inside = new GameObject("zakochara");
+		inside.transform.SetParent(squad.transform, false);
+		member.transform.SetParent(inside.transform, false);
+		return squad;
+	}
+
+	void Hit(GameObject enemy, string attack)
+	{
+		enemy.transform.FindChild("zdmhit").SendMessage("OnTriggerEnter", Add<BoxCollider>(attack));
+		Host.Frame();
+	}
+
+	[Fact]
+	public void EnemySpotsAndChasesThePlayer()
+	{
+		Field();
+		syoutai squad = Squad("squad", EnemyPrefab("zako_yari_01"));
+		zako enemy = squad.GetComponentInChildren();
+		enemy.transform.position = new Vector3(0, 0, 10);
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Host.Frame(2);
+		Assert.NotNull(GameObject.Find("bikuri(Clone)"));
+		Host.Seconds(1f);
+		float distance = Vector3.Distance(enemy.transform.position, player.transform.position);
+		Assert.InRange(distance, 1.9f, 9.5f);
+		Assert.True(enemy.GetComponent<Animator>().GetFloat("navi_speed") > 0 || distance < 2.1f);
+	}
+
+	[Fact]
+	public void HitsLowerLifeAndAKillCountsAndReportsToItsSquad()
+	{
+		Field();
+		GameObject.Find("stage_m").GetComponent<ochi_stage_m>().zako_lv = 1;
+		syoutai squad = Squad("squad", EnemyPrefab("zako_yari_01"));
+		squad.n_syoutai = Prefab("next_squad");
+		zako enemy = squad.GetComponentInChildren();
+		enemy.transform.position = new Vector3(0, 0, 1.5f);
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Host.Frame();
+		Hit(enemy.gameObject, "at01hit");
+		Assert.Equal(2f / 3, enemy.hp_obj.GetComponent<hp_bar>().life_keisan, 3);
+		Assert.True(gauge.gage > 0);
+		Hit(enemy.gameObject, "at02hit");
+		Hit(enemy.gameObject, "at05hit");
+		Host.Frame();
+		Assert.True(enemy == null);
+		Assert.Equal(1, score.tou_k);
+		Assert.Null(GameObject.Find("next_squad(Clone)"));
+		Host.Seconds(1.6f);
+		Assert.NotNull(GameObject.Find("next_squad(Clone)"));
+		Assert.Equal(new Vector3(0, 0, 12), GameObject.Find("next_squad(Clone)").transform.position);
+	}
+
+	[Fact]
+	public void GateSpawnsASquadAndOpensWhenItIsGone()
+	{
+		Field();
+		syoutai spawner = Squad("spawner");
+		ochi_shinnyu_m signals = Add<ochi_shinnyu_m>("kabe_st");
+		ochi_shinnyu gate = Add<ochi_shinnyu>("gate");
+		gate.ochi_shinnyu_m = signals;
+		gate.shin_no = 1;
+		gate.wall = new GameObject("wall");
+		gate.wall.SetActive(false);
+		gate.syoutai = spawner;
+		gate.butai = SquadPrefab("iku1", EnemyPrefab("zako_yari_01"));
+		gate.butai.GetComponent<syoutai>().ikumouzai_st = true;
+		Host.Frame();
+		gate.SendMessage("OnTriggerEnter", body);
+		Host.Frame(2);
+		GameObject squad = GameObject.Find("iku1(Clone)");
+		Assert.True(gate.wall.activeSelf);
+		zako enemy = squad.GetComponent<syoutai>().GetComponentInChildren();
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Hit(enemy.gameObject, "at01hit");
+		Host.Seconds(1.6f);
+		Assert.False(gate.wall.activeSelf);
+	}
+
+	[Fact]
+	public void EndlessSquadReplacesAKilledEnemy()
+	{
+		Field();
+		GameObject spear = EnemyPrefab("zako_yari");
+		syoutai squad = Squad("squad", spear);
+		squad.mugen = true;
+		squad.zako_yari = spear;
+		zako enemy = squad.GetComponentInChildren();
+		enemy.transform.position = new Vector3(0, 0, 1.5f);
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Host.Frame();
+		Hit(enemy.gameObject, "at01hit");
+		Host.Seconds(3.2f);
+		Transform inside = squad.transform.FindChild("zakochara");
+		Assert.Equal(1, inside.childCount);
+		Assert.Equal("zako_yari(Clone)", inside.GetChild(0).name);
+	}
+
+	[Fact]
+	public void PickupCountsOncePerContactAndComesBack()
+	{
+		Field();
+		ochi_wakame_m counter = Add<ochi_wakame_m>("wakame_tati");
+		counter.kaihuku_speed = 2;
+		ochi_wakame pickup = Fill(Add<ochi_wakame>("wakame"));
+		pickup.gameObject.AddComponent<BoxCollider>();
+		pickup.ochi_wakame_m = counter;
+		pickup.hyouji_obj.SetActive(true);
+		Host.Frame();
+		pickup.SendMessage("OnTriggerEnter", body);
+		Assert.Equal(1, counter.tennsu);
+		Assert.False(pickup.GetComponent<BoxCollider>().enabled || pickup.hyouji_obj.activeSelf);
+		Host.Seconds(2.1f);
+		Assert.True(pickup.GetComponent<BoxCollider>().enabled && pickup.hyouji_obj.activeSelf);
+		pickup.SendMessage("OnTriggerEnter", body);
+		Assert.Equal(2, counter.tennsu);
+	}
+
+	[Fact]
+	public void FlameAttackHurtsThePlayer()
+	{
+		Field(72, 0);
+		GameObject flame = Prefab("kaen");
+		flame.AddComponent<ochi_p_hit>();
+		GameObject fireEnemy = EnemyPrefab("zako_kaen_01");
+		fireEnemy.GetComponent<zako>().kaen_eff = flame;
+		fireEnemy.GetComponent<zako>().kaen_eff2 = flame;
+		zako enemy = Squad("squad", fireEnemy).GetComponentInChildren();
+		Host.Frame();
+		Assert.Equal(12, flame.GetComponent<ochi_p_hit>().kougeki);
+		enemy.SendMessage("kaen1_start");
+		GameObject.Find("kaen(Clone)").SendMessage("OnTriggerEnter", body);
+		Host.Frame();
+		Assert.Equal(88f, score.ochi_hp);
+	}
+
+	[Fact]
+	public void MobStageIsWonOnlyWhenEveryRioterIsDown()
+	{
+		player = Battle(11, 9);
+		ochi_ikumou_small mob = Add<ochi_ikumou_small>("iku_m");
+		mob.iku_kosu_max = 2;
+		iku_label left = Add<UILabel>("iku_label").gameObject.AddComponent<iku_label>();
+		Begin();
+		Assert.Equal("2", left.GetComponent<UILabel>().text);
+		score.tou_k = 1;
+		Host.Frame(2);
+		Assert.Equal("1", left.GetComponent<UILabel>().text);
+		score.tou_k = 2;
+		Host.Frame();
+		Assert.Equal(2, score.ikumou_kazu);
+		timer.endDateTime = System.DateTime.Now;
+		Host.Frame(2);
+		Assert.True(timer.time_out_seikou && !timer.q_faild);
+	}
+
+	[Fact]
+	public void BossStageSetsTheBossCamera()
+	{
+		Field();
+		camera_fade cam = GameObject.Find("Main Camera").GetComponent<camera_fade>();
+		GameObject boss = Add<zako_zenmetu_boss>("boss").gameObject;
+		boss.transform.position = new Vector3(10, 0, 0);
+		Host.Frame();
+		Assert.Same(boss, cam.boss_obj);
+		Assert.True(cam.boss_stage);
+		cam.boss_at = true;
+		Host.Seconds(1f);
+		Assert.Equal(90f, cam.transform.eulerAngles.y, 0);
+	}
+}
+
+static class SquadExtensions
+{
+	public static zako GetComponentInChildren(this syoutai squad)
+	{
+		return squad.transform.FindChild("zakochara").GetChild(0).GetComponent<zako>();
+	}
+}
