@@ -151,4 +151,27 @@ public class PlayerTests : BattleTest
 		Host.Seconds(2.5f);
 		Assert.True(result);
 	}
+
+	[Fact]
+	public void LeavingTheAppKeepsTheBattleClockAndAsksForAnAdOnReturn()
+	{
+		Battle(11, 0);
+		Begin();
+		Host.Frame();
+		DateTime end = timer.endDateTime;
+		Host.Pause(true);
+		System.Threading.Thread.Sleep(300);
+		Host.Pause(false);
+		Assert.InRange((timer.endDateTime - end).TotalMilliseconds, 250, 2000);
+		Assert.Equal(1, score.GetComponent<GoogleMobileAdsDemoScript>().interstitialsAsked);
+
+		Click(timer.ochi_pose_botton2);
+		Assert.True(timer.ochi_pose_botton2.pose_menu.activeSelf && Time.timeScale == 0);
+		end = timer.endDateTime;
+		Host.Pause(true);
+		Host.Pause(false);
+		Assert.Equal(end, timer.endDateTime);
+		Click(timer.ochi_pose_botton2);
+		Assert.Equal(1f, Time.timeScale);
+	}
 }
