@@ -50,8 +50,9 @@ public class EnemyTests : BattleTest
 		if (GameObject.Find("b_pos") == null)
 		{
 			var points = new GameObject("b_pos");
-			new GameObject("p1").transform.SetParent(points.transform, false);
-			points.transform.GetChild(0).position = new Vector3(0, 0, 12);
+			var point = new GameObject("p1");
+			point.transform.SetParent(points.transform, false);
+			point.transform.position = new Vector3(0, 0, 12);
 		}
 		syoutai squad = Add<syoutai>(name);
 		var inside = new GameObject("zakochara");
@@ -165,7 +166,7 @@ public class EnemyTests : BattleTest
 		Host.Seconds(3.2f);
 		Transform inside = squad.transform.FindChild("zakochara");
 		Assert.Equal(1, inside.childCount);
-		Assert.Equal("zako_yari(Clone)", inside.GetChild(0).name);
+		Assert.NotNull(inside.FindChild("zako_yari(Clone)"));
 	}
 
 	[Fact]
@@ -246,6 +247,7 @@ static class SquadExtensions
 {
 	public static zako GetComponentInChildren(this syoutai squad)
 	{
-		return squad.transform.FindChild("zakochara").GetChild(0).GetComponent<zako>();
+		foreach (Transform member in squad.transform.FindChild("zakochara")) return member.GetComponent<zako>();
+		return null;
 	}
 }

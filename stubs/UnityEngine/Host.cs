@@ -197,7 +197,6 @@ namespace UnityEngine
 		}
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
-		public static bool HasKey(string key) { return Store().ContainsKey(key); }
 
 		public static void DeleteAll()
 		{

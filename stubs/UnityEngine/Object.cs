@@ -68,15 +68,6 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Instantiate(original);
-			Transform t = copy is GameObject go ? go.transform : ((Component)copy).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return copy;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -193,7 +184,6 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.Value == methodName); }
-		public void CancelInvoke() { invokes.Clear(); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
