@@ -228,6 +228,68 @@ public class EnemyTests : BattleTest
 	}
 
 	[Fact]
+	public void ArrowsBreakOnThePlayerAndEffectsEndThemselves()
+	{
+		Field();
+		ya arrow = Add<ya>("ya");
+		arrow.ya_destroy = arrow.gameObject.AddComponent<ya_destroy>();
+		arrow.ya_destroy.SimpleTrail = arrow.gameObject.AddComponent<Xft.XWeaponTrail>();
+		arrow.SendMessage("OnCollisionEnter", new Collision(Add<BoxCollider>("wall")));
+		Host.Frame();
+		Assert.True(arrow != null);
+		arrow.SendMessage("OnCollisionEnter", new Collision(body));
+		Host.Frame();
+		Assert.True(arrow == null);
+
+		ParticleSystem sparks = Add<ParticleSystem>("sparks");
+		sparks.gameObject.AddComponent<particle_deactive>();
+		ochi_sound_saisei voice = Add<AudioSource>("voice").gameObject.AddComponent<ochi_sound_saisei>();
+		voice.audioClip = new AudioClip { length = 0.5f };
+		Host.Frame();
+		Assert.True(sparks.gameObject.activeSelf && voice != null);
+		Host.Seconds(1.1f);
+		Assert.False(sparks.gameObject.activeSelf);
+		Assert.True(voice == null);
+	}
+
+	[Fact]
+	public void IeyasusGuardHurtsAndHalfLifeEnragesHim()
+	{
+		player = Battle(100, 0, 9);
+		body = player.gameObject.AddComponent<CapsuleCollider>();
+		new GameObject("Main Camera").AddComponent<camera_fade>();
+		Begin();
+		player.transform.position = Vector3.zero;
+		GameObject boss = EnemyPrefab("zako_ieyasu");
+		zako ieyasu = boss.GetComponent<zako>();
+		ieyasu.super_armer = true;
+		new GameObject("at_zako_totu").transform.SetParent(boss.transform, false);
+		ieyasu.gado_eff = Prefab("gado");
+		Add<ochi_p_hit_ie>("gad_col", ieyasu.gado_eff);
+		ieyasu.ie2 = new GameObject("ie2");
+		ieyasu.ie2.SetActive(false);
+		ieyasu.gud_buki.SetActive(true);
+		zako enemy = Squad("squad", boss).GetComponentInChildren();
+		enemy.transform.position = new Vector3(0, 0, 1.5f);
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Host.Frame();
+		enemy.SendMessage("gad_start");
+		GameObject.Find("gad_col").SendMessage("OnTriggerEnter", body);
+		Host.Frame();
+		Assert.Equal(15000f - 40f, score.ochi_hp);
+
+		for (int i = 0; i < 26; i++) Hit(enemy.gameObject, "at01hit");
+		Assert.False(enemy.GetComponent<Animator>().GetBool("ikari"));
+		Hit(enemy.gameObject, "at01hit");
+		Assert.True(enemy.GetComponent<Animator>().GetBool("ikari"));
+		Assert.False(ieyasu.gud_buki.activeSelf);
+		Host.Seconds(2.6f);
+		Assert.True(enemy == null);
+		Assert.True(ieyasu.ie2.activeSelf);
+		Assert.Equal(new Vector3(0, 0, 1.5f), ieyasu.ie2.transform.position);
+	}
+
+	[Fact]
 	public void BossStageSetsTheBossCamera()
 	{
 		Field();
