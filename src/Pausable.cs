@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 一時停止の目印。zakoが取得するだけで、中身はない。
+/// A pause marker: zako only looks it up; it holds nothing.
 /// </summary>
 public class Pausable : MonoBehaviour {
 }

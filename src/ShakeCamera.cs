@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 溜め中にカメラを揺らす。CatchShakeで渡された時間だけ揺れて、元の位置に戻る。
+/// Shakes the camera while charging: for the time CatchShake is given, then back to its place.
 /// </summary>
 public class ShakeCamera : MonoBehaviour {
 	public float haba = 0.05f;

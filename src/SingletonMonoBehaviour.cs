@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// シーンに一つだけのTを持つ基底クラス: Instanceは最初に見つけたTを覚えておく。
+/// Base class for a script that has one instance in the scene: Instance remembers the first T found.
 /// </summary>
 public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -9,7 +9,7 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 
 	public static T Instance {
 		get {
-			//消されていたら探し直す//
+			//Look again once the remembered one is destroyed//
 			if (instance == null) {
 				instance = FindObjectOfType<T>();
 			}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// ボス戦のカメラ(Main Camera)。zakoがboss_obj、boss_stage、boss_atを入れる。
-/// ボスステージでボスが突進する間(boss_at)はボスの方を向き、終わると元の向きに戻る。
+/// The boss battle's camera (Main Camera). zako sets boss_obj, boss_stage and boss_at.
+/// On a boss stage it turns to the boss while the boss charges (boss_at), then back to where it faced.
 /// </summary>
 public class camera_fade : MonoBehaviour {
 	public GameObject boss_obj;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// プレイ範囲(jyoutai)。押されている間だけhit_tyuuがtrueになり、ochi_followが入力を読む。
+/// The play area (jyoutai). hit_tyuu is true only while it is pressed; ochi_follow reads the input then.
 /// </summary>
 public class fin_hani : MonoBehaviour {
 	public bool hit_tyuu;

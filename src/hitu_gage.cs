@@ -1,17 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// 必殺ゲージ。溜め(gage_up)と攻撃の命中(gage_up2)で増え、溜めている間に満タンになると必殺技を出す。
-/// チュートリアル中は必殺技を出さず、tuto_tame_fを1にしてochi_tuto_mに知らせる。
+/// The special gauge. Charging (gage_up) and hits (gage_up2) fill it; when it fills while charging, the special fires.
+/// In the tutorial the special does not fire: tuto_tame_f becomes 1 for ochi_tuto_m instead.
 /// </summary>
 public class hitu_gage : MonoBehaviour {
 	public bool tutorial;
 	public int tuto_tame_f;
-	//0から1まで//
+	//From 0 to 1//
 	public float gage;
-	//満タンまでの溜め時間(秒)//
+	//Seconds of charging to fill it//
 	public float tame_jikan = 2f;
-	//一回の命中で増える量//
+	//What one hit adds//
 	public float hit_ryou = 0.1f;
 	private chara_hyouji chara_hyouji;
 

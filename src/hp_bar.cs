@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 敵のHPバー。zakoがlife_keisan(残りの割合)を入れ、barの横幅を縮める。
+/// An enemy's HP bar. zako sets life_keisan (the share of life left) and scales bar's width to it.
 /// </summary>
 public class hp_bar : MonoBehaviour {
 	public float life_keisan = 1f;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// お千代のHPバー。hp_keisanで最初のHPを覚え、score_total.ochi_hpとの割合をスライダーに出す。
+/// The player's HP bar. hp_keisan keeps the starting HP; the slider shows score_total.ochi_hp as a share of it.
 /// </summary>
 public class ochi_hp : MonoBehaviour {
 	private score_total score_t;

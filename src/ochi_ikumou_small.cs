@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// 一揆衆の数(iku_m)。ステージ種類9で使う。iku_kosu_maxはステージの一揆衆の総数(インスペクター)、
-/// iku_kosuはこのステージで倒した数で、結果画面のためにscore_total.ikumou_kazuにも入れる。
+/// The rioter count (iku_m), used on stage type 9. iku_kosu_max is the stage's number of rioters (inspector);
+/// iku_kosu is how many were beaten on this stage, also kept in score_total.ikumou_kazu for the results.
 /// </summary>
 public class ochi_ikumou_small : MonoBehaviour {
 	public int iku_kosu;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 敵の炎(氷)の当たり判定。kougekiはzakoが入れる。お千代に触れるとfire_damege、tuyoiならfire_damege2で吹っ飛ばす。
+/// Hit box of an enemy's flame (or ice). zako sets kougeki. Touching the player calls fire_damege, or fire_damege2 (knock-back) when tuyoi.
 /// </summary>
 public class ochi_p_hit : MonoBehaviour {
 	public int kougeki;

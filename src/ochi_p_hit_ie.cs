@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 家康のガード攻撃の当たり判定。kougekiはzakoが入れる。お千代に触れるとgud_damege_s、tuyoiならgud_damege_lで吹っ飛ばす。
+/// Hit box of Ieyasu's guard attack. zako sets kougeki. Touching the player calls gud_damege_s, or gud_damege_l (knock-back) when tuyoi.
 /// </summary>
 public class ochi_p_hit_ie : MonoBehaviour {
 	public int kougeki;

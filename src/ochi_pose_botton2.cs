@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// ポーズボタン。押すとポーズメニューを開いて時間を止め、もう一度押すと閉じる。開いている間pose_tyuがtrue。
+/// The pause button. A click opens the pause menu and stops time; another closes it. pose_tyu is true while it is open.
 /// </summary>
 public class ochi_pose_botton2 : MonoBehaviour {
 	public GameObject pose_menu;
