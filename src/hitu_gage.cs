@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The special gauge. Charging (gage_up) and hits (gage_up2) fill it; when it fills while charging, the special fires.
+/// The special gauge (the HUD's slider). Charging (gage_up) and hits (gage_up2) fill it; when it fills while charging, the special fires.
 /// In the tutorial the special does not fire: tuto_tame_f becomes 1 for ochi_tuto_m instead.
 /// </summary>
 public class hitu_gage : MonoBehaviour {
@@ -14,9 +14,15 @@ public class hitu_gage : MonoBehaviour {
 	//What one hit adds//
 	public float hit_ryou = 0.1f;
 	private chara_hyouji chara_hyouji;
+	private UISlider sliderCtrl;
 
 	void Start () {
 		chara_hyouji = GameObject.Find("cam_top").GetComponent<chara_hyouji>();
+		sliderCtrl = transform.GetComponent<UISlider>();
+	}
+
+	void Update () {
+		sliderCtrl.value = gage;
 	}
 
 	public void gage_up() {

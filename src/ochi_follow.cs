@@ -808,7 +808,27 @@ public class ochi_follow : MonoBehaviour {
 		kaen_ef_i.transform.parent = ad.transform;
 	}
 	
+	/// <summary>
+	/// An enemy attack collider (zako_kougeki) deals its kougeki: the spear's atz01mhit and the ground
+	/// hits as a medium hit, atz01lhit, the thrust and the tornado as a knock-back, the rest as a small hit.
+	/// </summary>
 	void OnCollisionEnter(Collision col){
+		zako_kougeki = col.collider.GetComponent<zako_kougeki>();
+		if(zako_kougeki == null){
+			return;
+		}
+		kougeki_zako = zako_kougeki.kougeki;
+		string hit_name = col.transform.name;
+		if(hit_name == "atz01lhit" || hit_name == "at_zako_totu" || hit_name == "tatu_col"){
+			hit_l_eff_start();
+			odm_hit_l = true;
+		}else if(hit_name == "atz01mhit" || hit_name.IndexOf("jimen_d_hit") == 0){
+			hit_m_eff_start();
+			odm_hit_m = true;
+		}else{
+			hit_s_eff_start();
+			odm_hit = true;
+		}
 	}
 	
 	void OnCollisionStay(Collision col){

@@ -11,6 +11,8 @@ public class ochi_ikumou_small : MonoBehaviour {
 
 	void Start () {
 		score_t = GameObject.Find("score").GetComponent<score_total>();
+		//The kill count starts from zero on this stage too; tou_label, which resets it, is hidden here//
+		score_t.tou_k = 0;
 	}
 
 	void Update () {

@@ -2714,13 +2714,17 @@ public class zako : MonoBehaviour
 		anim.SetBool ("ikari_modori", false);
 	}
 
+	//Shield attack events for ie_gud: 1 starts it, 3 sends the shield back to idle//
 	private void gud_on_ture(){
+		gud_on = 1;
 	}
 
 	private void gud_on_ful(){
+		gud_on = 3;
 	}
 
 	private void gud_on_can(){
+		gud_on = 3;
 	}
 
 	public void hit_s_eff_start(){

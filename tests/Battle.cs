@@ -21,7 +21,7 @@ public abstract class BattleTest : GameTest
 			new GameObject(ui);
 		timer = Add<UILabel>("timmer").gameObject.AddComponent<ochi_timmer>();
 		timer.ochi_pose_botton2 = Fill(Add<ochi_pose_botton2>("pose"));
-		gauge = Add<hitu_gage>("hitu_gage");
+		gauge = Add<UISlider>("hitu_gage").gameObject.AddComponent<hitu_gage>();
 		Add<ShakeCamera>("ShakeCamera");
 		area = Add<fin_hani>("jyoutai").gameObject;
 		Add<UISlider>("ochi_hp").gameObject.AddComponent<ochi_hp>();

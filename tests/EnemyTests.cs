@@ -83,6 +83,28 @@ public class EnemyTests : BattleTest
 		Host.Frame();
 	}
 
+	// A spear enemy at zako_lv 2 (kougeki 15) far off, with its small and large hitboxes as children.
+	zako Spear(bool defender = false)
+	{
+		GameObject.Find("stage_m").GetComponent<ochi_stage_m>().zako_lv = 2;
+		GameObject spear = EnemyPrefab("zako_yari_01");
+		zako prefab = spear.GetComponent<zako>();
+		prefab.bouei = defender;
+		foreach (string size in new[] { "atz01hit", "atz01lhit" })
+		{
+			GameObject hitBox = Add<BoxCollider>(size, spear).gameObject;
+			hitBox.AddComponent<zako_kougeki>();
+			hitBox.SetActive(false);
+			typeof(zako).GetField(size).SetValue(prefab, hitBox);
+		}
+		zako enemy = Squad("squad", spear).GetComponentInChildren();
+		enemy.transform.position = new Vector3(0, 0, 30);
+		Host.Frame();
+		return enemy;
+	}
+
+	static Collision Touch(GameObject attack) { return new Collision(attack.GetComponent<Collider>()); }
+
 	[Fact]
 	public void EnemySpotsAndChasesThePlayer()
 	{
@@ -208,9 +230,59 @@ public class EnemyTests : BattleTest
 	}
 
 	[Fact]
+	public void SpearHitboxesAndArrowsHurtThePlayerBySize()
+	{
+		Field();
+		zako enemy = Spear();
+		Animator anim = player.GetComponent<Animator>();
+		float hp = score.ochi_hp;
+		enemy.SendMessage("at_hit_s");
+		Host.Frame();
+		player.SendMessage("OnCollisionEnter", Touch(enemy.atz01hit));
+		Host.Frame();
+		Assert.Equal(hp - 15, score.ochi_hp);
+		Assert.True(anim.GetBool("dms") && !anim.GetBool("hutobi"));
+		enemy.SendMessage("at_hit_l");
+		Host.Frame();
+		player.SendMessage("OnCollisionEnter", Touch(enemy.atz01lhit));
+		Host.Frame();
+		Assert.Equal(hp - 30, score.ochi_hp);
+		Assert.True(anim.GetBool("hutobi"));
+
+		zako_kougeki arrow = Add<BoxCollider>("ya").gameObject.AddComponent<zako_kougeki>();
+		arrow.ya = true;
+		arrow.kougeki = 9;
+		Host.Frame();
+		player.SendMessage("OnCollisionEnter", Touch(arrow.gameObject));
+		player.SendMessage("OnCollisionEnter", Touch(Add<BoxCollider>("wall").gameObject));
+		Host.Frame();
+		Assert.Equal(hp - 39, score.ochi_hp);
+	}
+
+	[Fact]
+	public void EnemyAttacksOnTheTankRaiseItsDamageFromZero()
+	{
+		Field(21, 1);
+		score.bou_damege = 40;
+		tank_hp tank = Add<BoxCollider>("ikumou_tank").gameObject.AddComponent<tank_hp>();
+		tank.hp_max = 300;
+		UILabel shown = Add<UILabel>("tank_label");
+		shown.gameObject.AddComponent<tank_label>();
+		zako enemy = Spear(true);
+		Assert.Equal("0", shown.text);
+		enemy.SendMessage("at_hit_s");
+		Host.Frame();
+		tank.SendMessage("OnCollisionEnter", Touch(enemy.atz01hit));
+		Host.Frame();
+		Assert.Equal(5, score.bou_damege);
+		Assert.Equal("5", shown.text);
+	}
+
+	[Fact]
 	public void MobStageIsWonOnlyWhenEveryRioterIsDown()
 	{
 		player = Battle(11, 9);
+		score.tou_k = 2;
 		ochi_ikumou_small mob = Add<ochi_ikumou_small>("iku_m");
 		mob.iku_kosu_max = 2;
 		iku_label left = Add<UILabel>("iku_label").gameObject.AddComponent<iku_label>();
@@ -253,7 +325,7 @@ public class EnemyTests : BattleTest
 	}
 
 	[Fact]
-	public void IeyasusGuardHurtsAndHalfLifeEnragesHim()
+	public void IeyasusGuardAndShieldHurtAndHalfLifeEnragesHim()
 	{
 		player = Battle(100, 0, 9);
 		body = player.gameObject.AddComponent<CapsuleCollider>();
@@ -269,6 +341,9 @@ public class EnemyTests : BattleTest
 		ieyasu.ie2 = new GameObject("ie2");
 		ieyasu.ie2.SetActive(false);
 		ieyasu.gud_buki.SetActive(true);
+		ieyasu.gud_buki.transform.SetParent(boss.transform, false);
+		ieyasu.gud_buki.AddComponent<Animator>();
+		ieyasu.gud_buki.AddComponent<ie_gud>().zako = ieyasu;
 		zako enemy = Squad("squad", boss).GetComponentInChildren();
 		enemy.transform.position = new Vector3(0, 0, 1.5f);
 		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
@@ -277,12 +352,19 @@ public class EnemyTests : BattleTest
 		GameObject.Find("gad_col").SendMessage("OnTriggerEnter", body);
 		Host.Frame();
 		Assert.Equal(15000f - 40f, score.ochi_hp);
+		Animator shield = enemy.gud_buki.GetComponent<Animator>();
+		enemy.SendMessage("gud_on_ture");
+		Host.Frame();
+		Assert.True(shield.GetBool("at01"));
+		enemy.SendMessage("gud_on_ful");
+		Host.Frame();
+		Assert.True(shield.GetBool("fw") && enemy.gud_on == 0);
 
 		for (int i = 0; i < 26; i++) Hit(enemy.gameObject, "at01hit");
 		Assert.False(enemy.GetComponent<Animator>().GetBool("ikari"));
 		Hit(enemy.gameObject, "at01hit");
 		Assert.True(enemy.GetComponent<Animator>().GetBool("ikari"));
-		Assert.False(ieyasu.gud_buki.activeSelf);
+		Assert.False(enemy.gud_buki.activeSelf);
 		Host.Seconds(2.6f);
 		Assert.True(enemy == null);
 		Assert.True(ieyasu.ie2.activeSelf);

@@ -75,6 +75,7 @@ public class PlayerTests : BattleTest
 		Press(Center);
 		Host.Seconds(1.5f);
 		Assert.True(player.sp_tame && gauge.gage > 0.3f);
+		Assert.Equal(gauge.gage, gauge.GetComponent<UISlider>().value);
 		Assert.True(player.tame_ef.activeSelf);
 		Host.Seconds(1.5f);
 		Assert.True(player.sp_on);
@@ -164,14 +165,25 @@ public class PlayerTests : BattleTest
 		Host.Pause(false);
 		Assert.InRange((timer.endDateTime - end).TotalMilliseconds, 250, 2000);
 		Assert.Equal(1, score.GetComponent<GoogleMobileAdsDemoScript>().interstitialsAsked);
+	}
 
+	[Fact]
+	public void PauseMenuHoldsTheBattleClock()
+	{
+		Battle(11, 0);
+		Begin();
 		Click(timer.ochi_pose_botton2);
 		Assert.True(timer.ochi_pose_botton2.pose_menu.activeSelf && Time.timeScale == 0);
-		end = timer.endDateTime;
+		TimeSpan left = timer.ts;
+		System.Threading.Thread.Sleep(300);
+		Host.Frame();
 		Host.Pause(true);
 		Host.Pause(false);
-		Assert.Equal(end, timer.endDateTime);
+		Host.Frame();
+		Assert.Equal(left, timer.ts);
 		Click(timer.ochi_pose_botton2);
+		Host.Frame();
 		Assert.Equal(1f, Time.timeScale);
+		Assert.InRange((left - timer.ts).TotalMilliseconds, 0, 200);
 	}
 }
