@@ -16,8 +16,8 @@ public class ItemTests : GameTest
 		saved?.Invoke(score);
 		camera = Add<Camera>("Main Camera");
 		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3(0, 4, -10);
-		camera.transform.rotation = Quaternion.Euler(15, 0, 0);
+		camera.transform.position = new Vector3(0, 4, 10);
+		camera.transform.rotation = Quaternion.Euler(15, 180, 0);
 		Add<BoxCollider>("yuka").size = new Vector3(40, 0.1f, 40);
 		Add<BoxCollider>("col_r").gameObject.AddComponent<col_r>();
 		Add<BoxCollider>("col_l").gameObject.AddComponent<col_l>();
@@ -57,7 +57,9 @@ public class ItemTests : GameTest
 		for (int i = 0; i < 8; i++) Add<TextMesh>("t" + i, roulette.text_all);
 		item5_mot cannon = Fill(items[4].AddComponent<item5_mot>());
 		cannon.p_obj = items[4];
+		Fill(items[2].AddComponent<item3>());
 		items[6].AddComponent<item7_touch>();
+		items[7].AddComponent<item8>();
 
 		chest = Fill(Add<takara_master>("takara"));
 		chest.takara_base = ui;
@@ -127,19 +129,90 @@ public class ItemTests : GameTest
 		GameObject item = GameObject.Find("o_item1(Clone)");
 		Assert.Equal(2, PlayerPrefs.GetInt("item_f1"));
 		Host.Pointer(at + new Vector3(40, 0, 0), true);
-		Host.Frame(2);
+		Host.Seconds(1f);
 		Host.Pointer(at + new Vector3(40, 0, 0), false);
 		Host.Frame();
+		// Released under the pointer: near where its ray meets the floor.
+		Ray ray = camera.ScreenPointToRay(at + new Vector3(40, 0, 0));
+		Vector3 floor = ray.GetPoint(-ray.origin.y / ray.direction.y);
+		Vector3 released = item.transform.position;
+		Assert.InRange(Vector3.Distance(new Vector3(released.x, 0, released.z), new Vector3(floor.x, 0, floor.z)), 0f, 0.5f);
 		item.SendMessage("OnCollisionStay", new Collision(GameObject.Find("yuka").GetComponent<BoxCollider>()));
 		Host.Seconds(1.1f);
 		Vector3 saved = PlayerPrefsX.GetVector3("item_fv1");
 		Assert.Equal(item.transform.position, saved);
+		// Only the release push along z (3 a second until it is frozen) moves it on.
+		Assert.Equal(released.x, saved.x, 3);
+		Assert.InRange(released.z - saved.z, 0f, 3.5f);
 		Assert.True(item.GetComponent<Rigidbody>().isKinematic);
 
 		Host.Reset();
 		Room();
 		Assert.Equal(saved, GameObject.Find("o_item1(Clone)").transform.position);
 		Assert.Equal(2, chest.charas[0]);
+	}
+
+	[Fact]
+	public void LiftedCharacterStaysWhileHeldAndFollowsThePointer()
+	{
+		Room();
+		Vector3 lifted = chara.transform.position;
+		Vector3 at = camera.WorldToScreenPoint(lifted);
+		Host.Pointer(at, true);
+		Host.Seconds(2f);
+		Assert.True(chara.mochiage);
+		Assert.InRange(Vector3.Distance(chara.transform.position, lifted), 0f, 0.05f);
+		Host.Pointer(at + new Vector3(60, 20, 0), true);
+		Host.Frame();
+		Vector3 shown = camera.WorldToScreenPoint(chara.transform.position);
+		Assert.InRange(Vector3.Distance(new Vector3(shown.x, shown.y, 0), new Vector3(at.x + 60, at.y + 20, 0)), 0f, 5f);
+		Host.Pointer(at + new Vector3(60, 20, 0), false);
+		Host.Frame();
+		Assert.False(chara.mochiage || chara.GetComponent<Rigidbody>().isKinematic);
+	}
+
+	// Taps the item placed at Spot and waits until its use has run for the given seconds.
+	static readonly Vector3 Spot = new Vector3(-1, 0.3f, 0);
+	void Use(float seconds)
+	{
+		Tap(Spot);
+		while (score.item_mode != 2) Host.Frame();
+		Host.Seconds(seconds);
+	}
+
+	[Fact]
+	public void ItemsSixThreeAndEightShowTheBubbleTheEffectAndTheReturn()
+	{
+		Placed(6, Spot);
+		hukidashi_m bubbles = GameObject.Find("hukidashi_m").GetComponent<hukidashi_m>();
+		AudioSource music = bubbles.GetComponent<AudioSource>();
+		music.clip = new AudioClip { length = 600 };
+		music.Play();
+		bubbles.h07 = Prefab("hukidashi_top7");
+		bubbles.h07.AddComponent<Animator>();
+		Fill(bubbles.h07.AddComponent<hukidashi_t>());
+		new GameObject("hu_scal").transform.SetParent(bubbles.h07.transform, false);
+		Use(1.1f);
+		Assert.NotNull(GameObject.Find("hukidashi_top7(Clone)"));
+		Assert.False(music.isPlaying);
+		Host.Seconds(1f);
+		Assert.Null(GameObject.Find("hukidashi_top7(Clone)"));
+		Assert.True(music.isPlaying);
+
+		PlayerPrefs.DeleteAll();
+		Host.Reset();
+		Placed(3, Spot);
+		Use(0.1f);
+		Assert.True(GameObject.Find("o_item3(Clone)").GetComponent<item3>().eff.activeSelf);
+
+		PlayerPrefs.DeleteAll();
+		Host.Reset();
+		Placed(8, Spot);
+		item8 rocker = GameObject.Find("o_item8(Clone)").GetComponent<item8>();
+		Use(1.9f);
+		Assert.Equal(0, rocker.modori);
+		Host.Seconds(0.2f);
+		Assert.Equal(3, rocker.modori);
 	}
 
 	[Fact]
