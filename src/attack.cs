@@ -38,7 +38,8 @@ public class attack : MonoBehaviour {
         {
             touchStartPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
             isFlick = true;
-            // A flick only counts within 1.2 s of pressing.
+            // A flick only counts within 1.2 s of pressing; an earlier press's timeout is dropped.
+            CancelInvoke("FlickOff");
             Invoke("FlickOff", 1.2f); //呼び出して1.2秒たったらフリック判定を終了
 		}
 		
@@ -66,10 +67,10 @@ public class attack : MonoBehaviour {
             }
 		}
 		
-        else
+        if (Input.GetKeyUp(KeyCode.Mouse0))
         {
             touchEndPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
-            //何回か呼ばれます。
+            // Called once, on release.
             if (IsFlick()) //フリック時↑から↓にドラッグしたら、キャラクターも↓に向かって
 			{
 				print ("aaaaaaaaaaaaaaa");

@@ -196,7 +196,9 @@ public class chara_hyouji : MonoBehaviour
 
 		if (score_t.hairhenkou_down) {
 			score_t.hairhenkou_down = false;
-			hair_on ();
+			// Stepped down: shows Serecthair and hides the one above it.
+			hair_list [score_t.Serecthair].gameObject.SetActive (true);
+			hair_list [score_t.Serecthair + 1].gameObject.SetActive (false);
 		}
 
 

@@ -99,6 +99,8 @@ public class goScreenCapture : MonoBehaviour
 		// set before this call.
 		screenShot.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
 		screenShot.Apply();
+		RenderTexture.active = null;
+		Destroy(target);
 		
 		// イメージデータに変換
 		byte[] pngData = screenShot.EncodeToPNG();

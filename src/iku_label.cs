@@ -22,8 +22,8 @@ public class iku_label : MonoBehaviour {
   
   // Update is called once per frame
   void Update () {
-		// On other stage types ochi_ikumou_small stays null, so this lookup is reached without it.
-		if(old_kosu != ochi_ikumou_small.iku_kosu){
+		// On other stage types ochi_ikumou_small stays null and the label is left alone.
+		if(ochi_ikumou_small != null && old_kosu != ochi_ikumou_small.iku_kosu){
 			// Example: max 20, current 7 shows 13.
 			keisan = ochi_ikumou_small.iku_kosu_max - ochi_ikumou_small.iku_kosu;
 			label.text = keisan.ToString();

@@ -410,6 +410,7 @@ public class ochi_follow : MonoBehaviour {
 					mup = false;
 					isFlick = true;
 					touchStartPos = new Vector3 (Input.mousePosition.x, Input.mousePosition.y ,Input.mousePosition.z);
+					CancelInvoke("FlickOff");
 					Invoke("FlickOff", 0.8f);
 					ClickOn ();
 				}

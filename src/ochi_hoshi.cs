@@ -1026,17 +1026,17 @@ public class ochi_hoshi : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Time rating with strict bounds: a time exactly equal to ti1 or ti2 matches no branch, so no
-	/// star shows and kakutoku_o is left unset for this stage.
+	/// Time rating with inclusive bounds, as zenmetu: ti1 seconds or less earns hoshi1, up to ti2
+	/// hoshi2, and more hoshi3.
 	/// </summary>
 	void stels_m(int ti1,int ti2,int ten1,int ten2,int ten3,int sco,string stg){
 		ts1 = new System.TimeSpan(0,0,0,ti1);
 		ts2 = new System.TimeSpan(0,0,0,ti2);
-		if(score_t.ts < ts1)
+		if(score_t.ts <= ts1)
 		{
 			hoshi1_meirei(ten1,stg);
 		}
-		else if(score_t.ts > ts1 && score_t.ts < ts2)
+		else if(score_t.ts > ts1 && score_t.ts <= ts2)
 		{
 			hoshi2_meirei(ten2,sco,stg);
 		}

@@ -42,14 +42,14 @@ public class ochi_room_mot : MonoBehaviour {
 	}
 
 	void hair_up() {
-		// Both swaps hide index Serecthair-1 and show Serecthair, so they assume Serecthair was
-		// already stepped up before the flag was set. Serecthair 0 throws here.
+		// Both swaps assume Serecthair was already stepped before the flag was set: up hides
+		// index Serecthair-1, down hides Serecthair+1, and each shows Serecthair.
 		hair_list [score_t.Serecthair - 1].gameObject.SetActive (false);
 		hair_list [score_t.Serecthair].gameObject.SetActive (true);
 	}
 
 	void hair_down() {
-		hair_list [score_t.Serecthair - 1].gameObject.SetActive (false);
+		hair_list [score_t.Serecthair + 1].gameObject.SetActive (false);
 		hair_list [score_t.Serecthair].gameObject.SetActive (true);
 	}
 

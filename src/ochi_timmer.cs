@@ -213,8 +213,9 @@ public class ochi_timmer : MonoBehaviour
 			}
 		}
 		  /// <summary>
-		  /// On pause stores the remaining time; on resume moves the end so time in the background
-		  /// is not counted, unless the in-game pose menu is open.
+		  /// On pause stores the remaining time; on resume moves the start and the end so time in the
+		  /// background is not counted and the time played before it is kept, unless the in-game
+		  /// pose menu is open.
 		  /// </summary>
 		  void OnApplicationPause(bool pauseStatus)
 		  {
@@ -223,7 +224,7 @@ public class ochi_timmer : MonoBehaviour
 				ts_teishi=ts;
 			}else{
 				if(!this.ochi_pose_botton2.pose_tyu){
-					startDateTime1=DateTime.Now;
+					startDateTime1=DateTime.Now+ts_teishi-ts1;
 					endDateTime=DateTime.Now+ts_teishi;
 				}
 			}

@@ -68,7 +68,8 @@ public class ochi_tuto : MonoBehaviour {
 	/// </summary>
 	public void keshi(){
 	anim.SetBool("lvup_e",true);
-	yaji.SetActive(false);
+	if (yaji != null)
+		yaji.SetActive(false);
 	Invoke("kesu",1.0f);
 		
 	}

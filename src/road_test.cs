@@ -17,6 +17,7 @@ public class road_test : MonoBehaviour {
 		sliderCtrl = transform.GetComponent<UISlider>();
 		// 非同期開始
 		AsyncOperation async = Application.LoadLevelAdditiveAsync("ochi_ikusa");
+		async.allowSceneActivation = false;
 		
 		//読み込みが終わるまで進行度を表示
 		do {

@@ -80,9 +80,9 @@ public class slider : MonoBehaviour {
 			return;
 		}
 		
-		if (score_t.chara_lv == 9) {
+		if (score_t.chara_lv >= 9) {
 			
-			// At the last level the bar stays full.
+			// From level 9 on the bar stays full.
 			sliderCtrl.value = 1;
 			
 			return;

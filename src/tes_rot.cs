@@ -8,11 +8,8 @@ public class tes_rot : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		// The quaternion components are copied raw, with 50 added to y and w left at 0, so the
-		// target is not a plain 50-degree turn.
-		sonoba_rot2.x = transform.rotation.x;
-		sonoba_rot2.y = transform.rotation.y+50f;;
-		sonoba_rot2.z = transform.rotation.z;
+		// The target is the start rotation turned 50 degrees about y.
+		sonoba_rot2 = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y + 50f, transform.eulerAngles.z);
 
 	}
 	

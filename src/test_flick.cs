@@ -49,6 +49,7 @@ public class test_flick : MonoBehaviour
 				Input.mousePosition.z);
 			isFlick = true;
 			//1.2秒後にフリック取り消しメソッドを呼ぶ
+			CancelInvoke ("FlickOff");
 			Invoke ("FlickOff", 1.2f);
 			
 			ClickOn();

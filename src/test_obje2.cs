@@ -54,7 +54,7 @@ public class test_obje2 : MonoBehaviour {
 			
 		}	
 		// Leaving the ground during that second cancels the freeze.
-		if(cansel_f &!tyakuchi){CancelInvoke("end_k");gameObjectsRigidBody.isKinematic = false;cansel_f = false;}
+		if(cansel_f &!tyakuchi){CancelInvoke("end_k");gameObjectsRigidBody.isKinematic = false;cansel_f = false;end_kine = false;}
 		
 	}
 	

@@ -28,6 +28,7 @@ public class to_result : MonoBehaviour {
 	}
 	//結果メニューではなく直にリザルトへ移動
 	void auto_re(){
+		ones = true;
 		FadeManager.Instance.LoadLevel ("ochi_result", 0.3f);
 	}
 }

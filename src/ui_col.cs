@@ -326,7 +326,8 @@ public class ui_col : MonoBehaviour{
 				onsezero = 2;
 			}
 			
-			onlv = old_nlv - cas_in_sc2;
+			// The drain counts only up to the points held at press time.
+			onlv = old_nlv - Math.Min(cas_in_sc2, old_score);
 			
 			
 			

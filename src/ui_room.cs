@@ -48,7 +48,7 @@ public class ui_room : MonoBehaviour {
 			
 			// Sound follows the level in steps of three: 0,3,6,… clip 3, then 1,4,7,… clip 4, then
 			// 2,5,8,… clip 5.
-			if(score_t.chara_lv == 0 || score_t.chara_lv == 3 || score_t.chara_lv == 6 || score_t.chara_lv == 9 || score_t.chara_lv == 12){
+			if(score_t.chara_lv == 0 || score_t.chara_lv == 3 || score_t.chara_lv == 6 || score_t.chara_lv == 9 || score_t.chara_lv == 12 || score_t.chara_lv == 15){
 			
 				audioSource.clip = audioClip3; 
 				audioSource.PlayOneShot(audioClip3);
@@ -58,7 +58,7 @@ public class ui_room : MonoBehaviour {
 				audioSource.clip = audioClip4;
 				audioSource.PlayOneShot(audioClip4);	
 				
-			}else if(score_t.chara_lv == 2 || score_t.chara_lv == 5 || score_t.chara_lv == 8 || score_t.chara_lv == 11){
+			}else if(score_t.chara_lv == 2 || score_t.chara_lv == 5 || score_t.chara_lv == 8 || score_t.chara_lv == 11 || score_t.chara_lv == 14){
 				
 				audioSource.clip = audioClip5; 
 				audioSource.PlayOneShot(audioClip5);

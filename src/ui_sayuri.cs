@@ -56,6 +56,7 @@ public class ui_sayuri : MonoBehaviour
 				||score_t.chara_lv >=6&&transform.name=="ochi6"
 				||score_t.chara_lv >=7&&transform.name=="ochi7"
 				||score_t.chara_lv >=8&&transform.name=="ochi8"
+				||score_t.chara_lv >=10&&transform.name=="ochi10"
 				||(score_t.chara_lv >=9&&transform.name=="ochi9"))
 				{sh.SetActive (false);			
 				unrock.SetActive (false);

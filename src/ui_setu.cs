@@ -9,7 +9,7 @@ public class ui_setu : MonoBehaviour
 		private zukan_m zukan_m;
 		public bool end_f;
 	//目呼び出し用
-	private ochi_zukan_mot ochi_zukan_mot;
+	public ochi_zukan_mot ochi_zukan_mot;
 		protected Animator anim;
 		private score_total score_t;
 
@@ -33,8 +33,8 @@ public class ui_setu : MonoBehaviour
 	
 		void Update ()
 		{
-				// Same level-to-model mapping as ui_sayuri; both must agree so the pose that was
-				// started is the one stopped.
+				// Same level-to-model mapping as ui_sayuri, where other levels keep the inspector's
+				// model too; both must agree so the pose that was started is the one stopped.
 				if(!ones_meirei){ones_meirei=true;
 				if(score_t.chara_lv ==0||score_t.chara_lv ==1){ochi_zukan_mot = GameObject.Find("ochi_zukan_0(Clone)").GetComponent <ochi_zukan_mot>() ;}
 				else if(score_t.chara_lv ==2||score_t.chara_lv ==3){ochi_zukan_mot = GameObject.Find("ochi_zukan_1(Clone)").GetComponent <ochi_zukan_mot>() ;}

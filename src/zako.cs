@@ -46,7 +46,7 @@ public class zako : MonoBehaviour
 	public float atk_interB = 2f;
 
 	private float ran_atk_inter;
-	public int atk_kaisuA;
+	public int atk_kaisuA = 1;
 	public int atk_kaisuB = 3;
 
 	private int ran_atk_kaisu;
@@ -369,8 +369,8 @@ public class zako : MonoBehaviour
 
 		agent = GetComponent<NavMeshAgent>();
 
-		// The integer Random.Range excludes its upper bound, so the defaults 0 and 3 give 0, 1 or
-		// 2. With 0, ran_koudou turns every attack roll into a move.
+		// The integer Random.Range excludes its upper bound, so the defaults 1 and 3 give 1 or 2
+		// attacks before a forced move.
 		ran_atk_kaisu = Random.Range(atk_kaisuA,atk_kaisuB);
 
 		score_t = GameObject.Find ("score").GetComponent<score_total> ();
@@ -430,7 +430,7 @@ public class zako : MonoBehaviour
 
 			} else if (ochi_stage_m.zako_lv == 75) {
 				life_master = 2280f;
-				kougeki = 85;
+				kougeki = 380;
 
 			}
 

@@ -84,9 +84,9 @@ public class EnemyTests : BattleTest
 	}
 
 	// A spear enemy at zako_lv 2 (kougeki 15) far off, with its small and large hitboxes as children.
-	zako Spear(bool defender = false)
+	zako Spear(bool defender = false, int level = 2)
 	{
-		GameObject.Find("stage_m").GetComponent<ochi_stage_m>().zako_lv = 2;
+		GameObject.Find("stage_m").GetComponent<ochi_stage_m>().zako_lv = level;
 		GameObject spear = EnemyPrefab("zako_yari_01");
 		zako prefab = spear.GetComponent<zako>();
 		prefab.bouei = defender;
@@ -257,6 +257,26 @@ public class EnemyTests : BattleTest
 		player.SendMessage("OnCollisionEnter", Touch(Add<BoxCollider>("wall").gameObject));
 		Host.Frame();
 		Assert.Equal(hp - 39, score.ochi_hp);
+		Assert.Equal(380, Spear(level: 75).kougeki);
+	}
+
+	// Each enemy draws its attack count at start; one drawn as 0 would never attack.
+	[Fact]
+	public void EveryEnemyAttacksWhenItsRollSaysAttack()
+	{
+		Field();
+		GameObject spear = EnemyPrefab("zako_yari_01");
+		syoutai squad = Squad("squad", System.Linq.Enumerable.Repeat(spear, 16).ToArray());
+		Host.Frame();
+		foreach (Transform member in squad.transform.FindChild("zakochara"))
+		{
+			zako enemy = member.GetComponent<zako>();
+			enemy.attack_hind = 100;
+			enemy.ran_koudou();
+		}
+		Host.Frame();
+		foreach (Transform member in squad.transform.FindChild("zakochara"))
+			Assert.True(member.GetComponent<Animator>().GetBool("atz01"));
 	}
 
 	[Fact]
@@ -297,6 +317,14 @@ public class EnemyTests : BattleTest
 		timer.endDateTime = System.DateTime.Now;
 		Host.Frame(2);
 		Assert.True(timer.time_out_seikou && !timer.q_faild);
+
+		// Other stage types have no rioter count; the label is left alone.
+		Host.Reset();
+		Battle(11, 0);
+		left = Add<UILabel>("iku_label").gameObject.AddComponent<iku_label>();
+		left.GetComponent<UILabel>().text = "-";
+		Begin();
+		Assert.Equal("-", left.GetComponent<UILabel>().text);
 	}
 
 	[Fact]

@@ -9,16 +9,19 @@ public class GalleryTests : GameTest
 	selccha choose;
 
 	// The gallery at level 3 with hairstyle 1 worn: buttons for costume 2 (open) and 5 (locked).
-	ui_sayuri[] Gallery()
+	// A model given is the scene's own, set in the inspector as levels past 9 need.
+	ui_sayuri[] Gallery(int level = 3, ochi_zukan_mot model = null)
 	{
-		Score(s => { s.chara_lv = 3; s.Serecthair = 1; });
+		Score(s => { s.chara_lv = level; s.Serecthair = 1; });
 		pages = Fill(Add<zukan_m>("ozukan_m"));
 		gallery = Add<ochi_zukan_hyouji>("Main Camera");
 		gallery.lv_hyouji = Add<UILabel>("lv").gameObject;
 		gallery.zukan_m = pages;
 		gallery.ch001 = Model(Prefab("ochi_zukan_1"));
 		gallery.ch001.AddComponent<ochi_zukan_mot>();
+		if (model != null) gallery.chara_m = model.gameObject;
 		panel = Add<ui_setu>("setu");
+		panel.ochi_zukan_mot = model;
 		panel.gameObject.AddComponent<Animator>();
 		panel.ozukan_m = pages.gameObject;
 		panel.bt_sound = Prefab("bt_sound");
@@ -31,6 +34,7 @@ public class GalleryTests : GameTest
 			buttons[i].gameObject.AddComponent<AudioSource>();
 			buttons[i].ozukan_m = pages.gameObject;
 			buttons[i].setu = panel.gameObject;
+			buttons[i].ochi_zukan_mot = model;
 		}
 		Host.Frame();
 		panel.gameObject.SetActive(false);
@@ -68,6 +72,19 @@ public class GalleryTests : GameTest
 		Assert.True(pages.sentaku2.activeSelf && !pages.sentaku1.activeSelf && pages.kosu_s2.activeSelf);
 		Host.Reset();
 		Assert.Equal(2, Score().Serecthair);
+	}
+
+	[Fact]
+	public void AtLevelTenTheSceneModelPosesAndThePanelCloses()
+	{
+		ochi_zukan_mot model = Model(new GameObject("ochi_zukan_6")).AddComponent<ochi_zukan_mot>();
+		ui_sayuri[] buttons = Gallery(10, model);
+		Click(buttons[0]);
+		Host.Frame();
+		Assert.True(panel.gameObject.activeSelf && model.GetComponent<Animator>().GetBool("pose2"));
+		Click(panel);
+		Host.Seconds(0.6f);
+		Assert.False(panel.gameObject.activeSelf || pages.page_f);
 	}
 
 	[Fact]

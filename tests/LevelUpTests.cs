@@ -31,4 +31,17 @@ public class LevelUpTests : GameTest
 		Assert.Equal(200, PlayerPrefs.GetInt("score_point"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Serecthair"));
 	}
+
+	[Fact]
+	public void PointsRunningOutJustShortOfTheNeedKeepTheLevel()
+	{
+		score_total score = Score(s => s.score_point = 1790);
+		ui_col button = HoldButton();
+		Host.Frame();
+		Hold(button, 1900);
+		Assert.Equal(0, score.chara_lv);
+		Assert.Equal(0, score.score_point);
+		Assert.Equal(10, score.nlv0);
+		Assert.False(button.lvup);
+	}
 }

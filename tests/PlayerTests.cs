@@ -57,9 +57,13 @@ public class PlayerTests : BattleTest
 		Release(Center + new Vector3(100, 0, 0));
 		Host.Seconds(1f);
 
+		// A tap, then a flick released 1 s after the tap but 0.5 s after its own press.
+		Press(Center);
+		Release(Center);
+		Host.Seconds(0.5f);
 		Press(Center);
 		Host.Pointer(Center + new Vector3(0, 150, 0), true);
-		Host.Frame();
+		Host.Seconds(0.5f);
 		Release(Center + new Vector3(0, 150, 0));
 		Host.Frame();
 		Assert.True(player.GetComponent<Animator>().GetBool("kaihi"));
@@ -159,12 +163,31 @@ public class PlayerTests : BattleTest
 		Battle(11, 0);
 		Begin();
 		Host.Frame();
+		System.Threading.Thread.Sleep(300);
+		Host.Frame();
 		DateTime end = timer.endDateTime;
 		Host.Pause(true);
 		System.Threading.Thread.Sleep(300);
 		Host.Pause(false);
 		Assert.InRange((timer.endDateTime - end).TotalMilliseconds, 250, 2000);
+		Host.Frame();
+		Assert.InRange(score.ts.TotalMilliseconds, 1250, 2000);
 		Assert.Equal(1, score.GetComponent<GoogleMobileAdsDemoScript>().interstitialsAsked);
+	}
+
+	[Fact]
+	public void HairStepsUpAndDownOnTheBattleModel()
+	{
+		Battle(11, 0);
+		Transform hips = cam.chara_m.transform.FindChild("Hips");
+		score.Serecthair = 2;
+		score.hairhenkou_up = true;
+		Host.Frame();
+		score.Serecthair = 1;
+		score.hairhenkou_down = true;
+		Host.Frame();
+		Assert.True(hips.FindChild("hair1").gameObject.activeSelf);
+		Assert.False(hips.FindChild("hair2").gameObject.activeSelf);
 	}
 
 	[Fact]

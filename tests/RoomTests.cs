@@ -47,6 +47,11 @@ public class RoomTests : GameTest
 		Assert.True(room.chara_m.transform.FindChild("Hips/hair2").gameObject.activeSelf);
 		Assert.True(room.chara_m.GetComponent<Animator>().GetBool("pose2"));
 		Assert.True(room.nobita.transform.FindChild("Hips/hair2").gameObject.activeSelf);
+		score.Serecthair = 1;
+		score.hairhenkou_down = true;
+		Host.Frame();
+		Assert.True(room.chara_m.transform.FindChild("Hips/hair1").gameObject.activeSelf);
+		Assert.False(room.chara_m.transform.FindChild("Hips/hair2").gameObject.activeSelf);
 
 		room.nobita.SendMessage("UIhyouji");
 		room.nobita.SendMessage("nx_mdl");

@@ -41,7 +41,8 @@ public class TutorialTests : BattleTest
 		{
 			steps[i] = Add<ochi_tuto>("tuto" + (i + 1), manager.gameObject);
 			steps[i].gameObject.AddComponent<Animator>();
-			steps[i].yaji = new GameObject("yaji");
+			// The last step has no arrow.
+			if (i < 4) steps[i].yaji = new GameObject("yaji");
 			steps[i].ok_sound = Prefab("ok_se");
 			steps[i].syoutai = squad;
 			oks[i] = Add<ochi_tuto_ok>("ok" + (i + 1));
