@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -266,7 +267,7 @@ public class EnemyTests : BattleTest
 	{
 		Field();
 		GameObject spear = EnemyPrefab("zako_yari_01");
-		syoutai squad = Squad("squad", System.Linq.Enumerable.Repeat(spear, 16).ToArray());
+		syoutai squad = Squad("squad", Enumerable.Repeat(spear, 16).ToArray());
 		Host.Frame();
 		foreach (Transform member in squad.transform.FindChild("zakochara"))
 		{
