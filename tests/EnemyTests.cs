@@ -84,7 +84,7 @@ public class EnemyTests : BattleTest
 		Host.Frame();
 	}
 
-	// A spear enemy at zako_lv 2 (kougeki 15) far off, with its small and large hitboxes as children.
+	// A spear enemy, by default at zako_lv 2 (kougeki 15), far off, with its small and large hitboxes as children.
 	zako Spear(bool defender = false, int level = 2)
 	{
 		GameObject.Find("stage_m").GetComponent<ochi_stage_m>().zako_lv = level;
