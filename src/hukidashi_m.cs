@@ -193,9 +193,9 @@ public class hukidashi_m : MonoBehaviour {
   }
 	private void ochi_kensaku(){
 		// If several objects carry the tag, the last one returned wins.
-		foreach(GameObject jsonobj in GameObject.FindGameObjectsWithTag("ochi_main")){
-			ochi = jsonobj;
-			ochi2 = jsonobj.transform.FindChild("Hips").gameObject;
+		foreach(GameObject find_obj in GameObject.FindGameObjectsWithTag("ochi_main")){
+			ochi = find_obj;
+			ochi2 = find_obj.transform.FindChild("Hips").gameObject;
 		}
 	}
 }

@@ -93,9 +93,9 @@ public class item4 : MonoBehaviour {
 		anim.SetBool ("fw",true);
 	}
 	private void ochi_s(){
-		foreach(GameObject jsonobj in GameObject.FindGameObjectsWithTag("ochi_main")){
-			DragRigidbody = jsonobj.GetComponent<DragRigidbody>();
-			i4pos = jsonobj;
+		foreach(GameObject find_obj in GameObject.FindGameObjectsWithTag("ochi_main")){
+			DragRigidbody = find_obj.GetComponent<DragRigidbody>();
+			i4pos = find_obj;
 		}
 	}
   public void kaiten_i4(){

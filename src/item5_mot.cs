@@ -117,8 +117,8 @@ public class item5_mot : MonoBehaviour {
 		anim.SetBool ("fw",true);
 	}
 	private void ochi_kensaku(){
-		foreach(GameObject jsonobj in GameObject.FindGameObjectsWithTag("ochi_main")){
-			DragRigidbody = jsonobj.GetComponent<DragRigidbody>();
+		foreach(GameObject find_obj in GameObject.FindGameObjectsWithTag("ochi_main")){
+			DragRigidbody = find_obj.GetComponent<DragRigidbody>();
 		}
 	}
 	void LateUpdate (){

@@ -44,9 +44,9 @@ public class item7_touch : MonoBehaviour {
 		kota_hasha = false;
   }
 	void ochi_kensaku(){
-		foreach(GameObject jsonobj in GameObject.FindGameObjectsWithTag("ochi_main")){
-			DragRigidbody = jsonobj.GetComponent<DragRigidbody>();
-			ochi = jsonobj;
+		foreach(GameObject find_obj in GameObject.FindGameObjectsWithTag("ochi_main")){
+			DragRigidbody = find_obj.GetComponent<DragRigidbody>();
+			ochi = find_obj;
 		}
 	}
 }

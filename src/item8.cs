@@ -28,8 +28,8 @@ public class item8 : MonoBehaviour {
 		}
 	}
 	void ochi(){
-		foreach(GameObject jsonobj in GameObject.FindGameObjectsWithTag("ochi_main")){
-			DragRigidbody = jsonobj.GetComponent<DragRigidbody>();
+		foreach(GameObject find_obj in GameObject.FindGameObjectsWithTag("ochi_main")){
+			DragRigidbody = find_obj.GetComponent<DragRigidbody>();
 		}
 	}
 	public void modori2(){
