@@ -111,12 +111,8 @@ public class chara_hyouji_room : MonoBehaviour {
 	/// </summary>
 	void chara_body_sentaku() {
 		
-		int a = score_t.chara_lv + 1;
-		
-		string b = a.ToString();
-		
 		// The label shows the level counted from 1, so chara_lv 0 displays LV.1.
-		tlabel.text = "LV." + b;
+		tlabel.text = "LV." + (score_t.chara_lv + 1);
 		
 		if (score_t.chara_lv == 0 || score_t.chara_lv == 1){
 			

@@ -146,8 +146,7 @@ public class hukidashi_m : MonoBehaviour {
 		cansel_totyuu = false;
   }
 	public void h_4(){
-		hukidashi_t a = hu_i.GetComponent<hukidashi_t>();
-		a.h_4t();
+		hu_i.GetComponent<hukidashi_t>().h_4t();
   }
 	/// <summary>
 	/// Closes the bubble with its exit animation and destroys it 0.8 s later; pos and huki_pos are
@@ -158,8 +157,7 @@ public class hukidashi_m : MonoBehaviour {
 		huki_pos= false;
 		if(hu_i == null){
 		}else{
-			hukidashi_t a = hu_i.GetComponent<hukidashi_t>();
-			a.h_4t();
+			hu_i.GetComponent<hukidashi_t>().h_4t();
 			Invoke("del_huki",0.8f);
 		}
   }
@@ -184,8 +182,7 @@ public class hukidashi_m : MonoBehaviour {
 			hukidashi_f = false;
 			//勝利写真の場合はバックグラウンド音楽再生
 			if(hu_i.name == "hukidashi_top7(Clone)" || hu_i.name == "hukidashi_top8(Clone)"){
-				hukidashi_t a = hu_i.GetComponent<hukidashi_t>();
-				a.bgm_des();
+				hu_i.GetComponent<hukidashi_t>().bgm_des();
 				audioSource.GetComponent<AudioSource>().Play ();
 			}
 			Destroy (hu_i);

@@ -77,8 +77,7 @@ public class item4 : MonoBehaviour {
 				//スコア色番号変更
 				DragRigidbody.score_color = 1;
 				item_s4_i = (GameObject)Instantiate (item_s4);
-				string position_log = score_hit.ToString();
-				this.DragRigidbody.i_score(score_hit, position_log, DragRigidbody.score_scal, DragRigidbody.score_color);
+				this.DragRigidbody.i_score(score_hit, score_hit.ToString(), DragRigidbody.score_scal, DragRigidbody.score_color);
 				DragRigidbody.c_mochi = 6;
 				DragRigidbody.de_fuk();
 				DragRigidbody.release_syori ();

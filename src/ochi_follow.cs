@@ -716,8 +716,7 @@ public class ochi_follow : MonoBehaviour {
 				idoufw = true;
 			}else{
 				ene_kaiten = true;
-				Vector3 krrr = sokudo(zako_target.transform.position);
-				rb.velocity = krrr * at_s;
+				rb.velocity = sokudo(zako_target.transform.position) * at_s;
 				if(velocity.magnitude < 0.2){
 					atk_idou = false;
 				}else{
@@ -735,8 +734,7 @@ public class ochi_follow : MonoBehaviour {
 			}else{
 				dis_zako = Vector3.Distance(transform.position, zako_target.transform.position);
 				ene_kaiten = true;
-				Vector3 krrr = sokudo(zako_target.transform.position);
-				rb.velocity = krrr * at_s;
+				rb.velocity = sokudo(zako_target.transform.position) * at_s;
 				if(dis_zako < 2){
 					at_idou_loop = false;
 					anim.SetBool("at06", true);
@@ -1500,8 +1498,7 @@ public class ochi_follow : MonoBehaviour {
 	}
 	
 	private Vector3 sokudo(Vector3 targetz){
-		Vector3 kirr = (targetz - transform.position) * 3;
-		return kirr;
+		return (targetz - transform.position) * 3;
 	}
 	
 	private void cont_f(){

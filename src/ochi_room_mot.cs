@@ -128,9 +128,7 @@ public class ochi_room_mot : MonoBehaviour {
 			pose_mot = false;
 			// chara_lv picks the parameter name, e.g. 3 sets "pose3". There are only pose0 to
 			// pose10.
-			string i = score_t.chara_lv.ToString ();
-			string p = "pose" + i;
-			anim.SetBool (p, true);
+			anim.SetBool ("pose" + score_t.chara_lv, true);
 		}
 	}
 	void loop_bone (Transform child_n) {

@@ -79,10 +79,7 @@ public class ochi_zukan_mot : MonoBehaviour {
 			ones_f = true;
 			// For example, mot_pose 3 sets the "pose3" bool; values outside 0 to 10 have no
 			// matching clear above.
-			string a = mot_pose.ToString();
-			
-			string b = "pose"+a;
-			anim.SetBool(b,true);
+			anim.SetBool("pose" + mot_pose, true);
 			transform.rotation = Quaternion.Euler(0, 180, 0);
 		}
 		if (mot_off && ones_f) {

@@ -99,8 +99,7 @@ public class ui_sayuri : MonoBehaviour
 		// pose.
 		foreach(int i in charas){
 
-		string i2 = i.ToString();
-					if(score_t.chara_lv >=i&&transform.name=="ochi"+i2){keisan (i);}
+					if(score_t.chara_lv >=i&&transform.name=="ochi"+i){keisan (i);}
 						else{}
 		}
 			

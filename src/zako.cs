@@ -2739,8 +2739,7 @@ public class zako : MonoBehaviour
 
 	private void hammer_eff_start(){
 		hammer_eff_i = Instantiate (hammer_eff) as GameObject;
-		Vector3 n = transform.FindChild ("hammer_pos").transform.position;
-		hammer_eff_i.transform.position = n;
+		hammer_eff_i.transform.position = transform.FindChild ("hammer_pos").position;
 	}
 
 	private void kaen1_start(){
