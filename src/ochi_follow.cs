@@ -687,7 +687,7 @@ public class ochi_follow : MonoBehaviour {
 			kaiten = false;
 			// Atan2(x, z) gives the yaw measured from +Z. For example, a swipe straight right (x >
 			// 0, z = 0) gives 90 degrees.
-			radian = Mathf.Atan2(x, z) * 180 / Mathf.PI;
+			radian = Mathf.Atan2(x, z) * Mathf.Rad2Deg;
 			transform.rotation = Quaternion.Euler (0, radian, 0);
 		}
 		if(front_idou){
