@@ -131,8 +131,8 @@ public class hukidashi_m : MonoBehaviour {
 				hu_i.transform.position = ochi.transform.position;
 			}
 			// Scale grows with distance from z = 0; for example z = -10 gives 1 + 1.1 = 2.1.
-			float ocni_z = 1f + Mathf.Abs(ochi.transform.position.z * 0.11f);
-			hu_i.transform.FindChild("hu_scal").gameObject.transform.localScale = new Vector3(ocni_z,ocni_z,1f);
+			float ochi_z = 1f + Mathf.Abs(ochi.transform.position.z * 0.11f);
+			hu_i.transform.FindChild("hu_scal").gameObject.transform.localScale = new Vector3(ochi_z,ochi_z,1f);
 			huki_pos = true;
 				//	h6はひねる
 			if(hu6first == 1){

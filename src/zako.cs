@@ -802,8 +802,8 @@ public class zako : MonoBehaviour
 
 			this.camera_fade = GameObject.Find ("Main Camera").GetComponent<camera_fade>();
 			life = life_master * 0.5f;
-			// life_master is replaced after the line above has read it. Line 950 then resets life
-			// to the new life_master.
+			// life_master is replaced after the line above has read it. The end of Start then resets
+			// life to the new life_master.
 			life_master = 40000f;
 			kougeki = 500;
 			totu_kougeki = kougeki * 2;
@@ -1067,11 +1067,11 @@ public class zako : MonoBehaviour
 		}
 	}
 
-	private void shikai_keisan_sp (GameObject taeget_ochi){
+	private void shikai_keisan_sp (GameObject target_ochi){
 		// The laser hits through anything except a collider whose name starts with "wall". It
 		// deals the damage again one second later in dmspkaihou. If the line hits nothing at all,
 		// there is no damage.
-		if (Physics.Linecast (transform.position, taeget_ochi.transform.position, out hit, layerMask)) { // <! 遮断物の識別
+		if (Physics.Linecast (transform.position, target_ochi.transform.position, out hit, layerMask)) { // <! 遮断物の識別
 			if (hit.collider.name.IndexOf ("wall") == 0) {
 			} else {
 				damege_nagare (0.05f, "sp_dm", 1);
@@ -1445,7 +1445,7 @@ public class zako : MonoBehaviour
 			hatuken_kaisu = 1;
 		}
 		// After losing sight, ochi_kakunin returns to 0 two seconds after the enemy stops, and
-		// that allows the look-around at line 1310.
+		// that allows the look-around at a reached point above.
 		if (agent.velocity.sqrMagnitude < 0.1 && ochi_kakunin == 2) {
 			Invoke ("kakunin_kaihou2", 2f);
 		}
@@ -1505,8 +1505,8 @@ public class zako : MonoBehaviour
 			}
 		}
 
-		// Sight check once the target is inside hani but outside the attack stop range. The check
-		// at 1428 covers a target that is already inside the stop range before the enemy has
+		// Sight check once the target is inside hani but outside the attack stop range. The next
+		// check covers a target that is already inside the stop range before the enemy has
 		// noticed it.
 		if (dis_ochi < hani && jyunkai_tyuu == 0 && ran_stop < dis_ochi && !shibou && !zako_houkou_rock && !atz_mot_f && !jump_end_rock && !bouei && start_rock) {
 			if (shikai_f) {
