@@ -16,10 +16,10 @@ public class kirimomi2 : MonoBehaviour {
 	void Update () {
 	}
 	private void des2(){
-		syoutai script1 = transform.parent.gameObject.GetComponent<syoutai> ();
+		syoutai syoutai = transform.parent.gameObject.GetComponent<syoutai> ();
     shibou_eff_ireko = (GameObject)Instantiate(shibou_eff);
 		shibou_eff_ireko.transform.position = new Vector3(offset.transform.position.x,offset.transform.position.y,offset.transform.position.z);
-		script1.child_keisan(transform.name);
+		syoutai.child_keisan(transform.name);
 		Destroy (gameObject);
 	}
   private void OnTriggerEnter(Collider other)

@@ -34,10 +34,10 @@ public class kirimomi_s : MonoBehaviour {
 	}
 	private void des2(){
 		// Requires a parent with syoutai; without one this throws before Destroy.
-		syoutai script1 = transform.parent.gameObject.GetComponent<syoutai> ();
+		syoutai syoutai = transform.parent.gameObject.GetComponent<syoutai> ();
     shibou_eff_ireko = (GameObject)Instantiate(shibou_eff);
 		shibou_eff_ireko.transform.position = new Vector3(offset.transform.position.x,offset.transform.position.y,offset.transform.position.z);
-		script1.child_keisan(transform.name);
+		syoutai.child_keisan(transform.name);
 		Destroy (gameObject);
 	}
   	void FixedUpdate (){
