@@ -19,12 +19,14 @@ public class ochi_pose_botton2 : MonoBehaviour {
 		pose_tyu = !pose_tyu;
 		pose_menu.SetActive(pose_tyu);
 		Time.timeScale = pose_tyu ? 0 : 1;
-		//The open menu holds the battle clock; on closing it counts on from the time left//
+		//The open menu holds the battle clock; on closing it counts on from the time left, and the start moves with the end so the time in the menu is not played time//
 		if (pose_tyu) {
 			timer_ugoki = timmer.timer_rock;
 			timmer.timer_rock = false;
 		} else {
-			timmer.endDateTime = DateTime.Now + timmer.ts;
+			TimeSpan teishi = DateTime.Now + timmer.ts - timmer.endDateTime;
+			timmer.startDateTime1 += teishi;
+			timmer.endDateTime += teishi;
 			timmer.timer_rock = timer_ugoki;
 		}
 	}

@@ -9,7 +9,7 @@ using System.Timers;
 public class ochi_timmer : MonoBehaviour
 {
 		public int tim =3;
-	 DateTime startDateTime1 ;
+	 public DateTime startDateTime1 ;
 		public DateTime endDateTime;
 		DateTime oldDateTime;
 	

@@ -195,6 +195,7 @@ public class PlayerTests : BattleTest
 	{
 		Battle(11, 0);
 		Begin();
+		TimeSpan played = score.ts;
 		Click(timer.ochi_pose_botton2);
 		Assert.True(timer.ochi_pose_botton2.pose_menu.activeSelf && Time.timeScale == 0);
 		TimeSpan left = timer.ts;
@@ -208,5 +209,6 @@ public class PlayerTests : BattleTest
 		Host.Frame();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.InRange((left - timer.ts).TotalMilliseconds, 0, 200);
+		Assert.InRange((score.ts - played).TotalMilliseconds, 0, 200);
 	}
 }
